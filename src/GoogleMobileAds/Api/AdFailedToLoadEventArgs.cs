@@ -1,0 +1,12 @@
+using System;
+
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Event data carrying the message for an ad that failed to load.
+    /// </summary>
+    public class AdFailedToLoadEventArgs : EventArgs
+    {
+        public string Message { get; set; }   
+    }
+}

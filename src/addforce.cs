@@ -1,0 +1,31 @@
+using UnityEngine;
+using System.Collections;
+
+public class addforce : MonoBehaviour 
+{
+	public float thrust;
+	public Rigidbody rb;
+	// Use this for initialization
+	void Start () 
+	{
+		rb = GetComponent<Rigidbody>();
+	
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		
+
+		// ForceMode.VelocityChange ignores mass, so each call adds this velocity directly.
+		rb.AddForce (0.5f,0.5f,thrust,ForceMode.VelocityChange);
+		StartCoroutine (valrevio ());
+
+	}
+	IEnumerator valrevio()
+	{
+		yield return new WaitForSeconds (.5f);
+		GameObject ob = GameObject.Find ("Cube");
+		ob.GetComponent<addforce> ().enabled = false;
+	}
+}
