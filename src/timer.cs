@@ -16,19 +16,20 @@ public class timer : MonoBehaviour {
 	}
 
 	void Update () {
-		if (!GamePlay.GameStart)
-			return;
-		if (gamePlay.timeType == GamePlay.TimeType.timeIncrease)
+		if (GamePlay.GameStart)
 		{
-			timeLeft += Time.deltaTime;
-		}
-		else
-		{
-			timeLeft -= Time.deltaTime;
-			if (timeLeft <= 0)
+			if (gamePlay.timeType == GamePlay.TimeType.timeIncrease)
 			{
-				timeLeft = 0;
-				gamePlay.getMoreTimePanel();
+				timeLeft += Time.deltaTime;
+			}
+			else
+			{
+				timeLeft -= Time.deltaTime;
+				if (timeLeft <= 0)
+				{
+					timeLeft = 0;
+					gamePlay.getMoreTimePanel();
+				}
 			}
 		}
 		timeText.text = (int)timeLeft + "";
