@@ -175,12 +175,14 @@ public class MenuTests : Player
         Menu("LevelSelection", 2);
         Do("click Stage1");
         Assert.True(Pressable("5_level"));
-        Assert.Null(Find("11_level"));
+        Assert.Null(Find("6_level"));
         Assert.Equal("1", Text("Label1"));
-        Do("click LevelRight", "click LevelRight");
+        Do("click LevelRight");
+        Assert.Null(Find("5_level"));
+        Assert.NotNull(Find("10_level"));
+        Do("click LevelRight");
         Assert.True(Pressable("11_level"));
         Assert.False(Pressable("12_level"));
-        Assert.Null(Find("5_level"));
         Do("click LevelLeft");
         Assert.NotNull(Find("6_level"));
         var levels = The<LevelSelection>();
