@@ -220,8 +220,7 @@ public static class Scenes
         Clickable(ui[4], "MoreTime", play.getMoreTime);
 
         foreach (string name in new[] { "FPS", "P_txt", "parking_txt", "coin_txt", "Distance_mesh" }) Label(ui[5], name);
-        Text time = Label(ui[5], "Time");
-        Add<timer>(time.gameObject).timeText = time;
+        Add<timer>(holder).timeText = Label(ui[5], "Time");
         play.healthSlider = Go("Health", ui[5]);
         Add<Slider>(play.healthSlider);
         GameObject pause = Clickable(ui[5], "Pause", null);

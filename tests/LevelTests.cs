@@ -23,7 +23,7 @@ public class LevelTests : Player
         Assert.Equal("P : 1", Text("parking_txt"));
         Assert.Equal("L: 1", Text("Distance_mesh"));
         Assert.Equal(100, Game.healthSlider.GetComponent<UnityEngine.UI.Slider>().value);
-        Assert.InRange(timer.timeLeft, 79.7f, 80);
+        Assert.Equal(80, timer.timeLeft + 5.2f, 1);
         Assert.Equal(Find("Point0").transform.position, Car.transform.position);
         Assert.Equal(15, The<ParkingTrigger>().transform.parent.position.x, 3);
         Assert.True(Shown(10) && Game.tut[1].activeSelf && !Game.tut[0].activeSelf);
@@ -155,7 +155,7 @@ public class LevelTests : Player
         Engine.Load("Level1");
         Game.timeType = GamePlay.TimeType.timeIncrease;
         Do("wait 6");
-        Assert.InRange(timer.timeLeft, 1, 1.2f);
+        Assert.Equal(6, timer.timeLeft, 1);
     }
 
     [Fact]

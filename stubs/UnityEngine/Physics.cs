@@ -49,7 +49,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider;
-        public float distance;
     }
 
     public static class Physics
@@ -132,7 +131,7 @@ namespace UnityEngine
                 if (near <= far && near <= best && (hitInfo.collider == null || near < best))
                 {
                     best = near;
-                    hitInfo = new RaycastHit { collider = box, distance = near };
+                    hitInfo = new RaycastHit { collider = box };
                 }
             }
             return hitInfo.collider != null;
