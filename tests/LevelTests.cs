@@ -53,7 +53,8 @@ public class LevelTests : Player
         Vector3 next = The<ParkingTrigger>().transform.parent.position;
         Assert.Equal(75, next.x, 3);
         Transform arrow = Game.arrow.transform;
-        Assert.True(Vector3.Dot(arrow.rotation * Vector3.forward, (next - arrow.position).normalized) > 0.999f);
+        Vector3 facing = arrow.rotation * Vector3.forward, toBay = (next - arrow.position).normalized;
+        Assert.True(facing.x * toBay.x + facing.y * toBay.y + facing.z * toBay.z > 0.999f);
     }
 
     [Fact]

@@ -14,7 +14,7 @@ namespace UnityEngine
         /// <summary>The host's scene builder, called with the name of the scene to build.</summary>
         public static Action<string> Build;
         internal static readonly List<GameObject> objects = new List<GameObject>();
-        internal static double now;
+        static double now;
         static int frames, loadAt;
         static string pending;
         static List<Routine> routines = new List<Routine>();
