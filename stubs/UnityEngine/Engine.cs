@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 
@@ -168,19 +169,38 @@ namespace UnityEngine
     }
 
     /// <summary>Kept in memory for the run.</summary>
+    /// <summary>Kept in one plain file beside the program, a line per key: key, type, value.</summary>
     public static class PlayerPrefs
     {
-        static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+        static readonly string file = System.IO.Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt");
+        static Dictionary<string, object> values;
 
-        static T Get<T>(string key, T otherwise) { return values.TryGetValue(key, out object v) && v is T t ? t : otherwise; }
+        static Dictionary<string, object> Values()
+        {
+            if (values != null) return values;
+            values = new Dictionary<string, object>();
+            if (!System.IO.File.Exists(file)) return values;
+            foreach (string[] f in System.IO.File.ReadAllLines(file).Select(l => l.Split('\t')))
+                values[f[0]] = f[1] == "int" ? int.Parse(f[2]) : f[1] == "float" ? float.Parse(f[2], CultureInfo.InvariantCulture) : (object)f[2];
+            return values;
+        }
+
+        static void Save()
+        {
+            System.IO.File.WriteAllLines(file, values.Select(v => v.Key + "\t" + (v.Value is int ? "int" : v.Value is float ? "float" : "string")
+                + "\t" + Convert.ToString(v.Value, CultureInfo.InvariantCulture)));
+        }
+
+        static T Get<T>(string key, T otherwise) { return Values().TryGetValue(key, out object v) && v is T t ? t : otherwise; }
+        static void Set(string key, object value) { Values()[key] = value; Save(); }
 
         public static int GetInt(string key) { return Get(key, 0); }
         public static float GetFloat(string key) { return Get(key, 0f); }
         public static string GetString(string key) { return Get(key, ""); }
-        public static void SetInt(string key, int value) { values[key] = value; }
-        public static void SetFloat(string key, float value) { values[key] = value; }
-        public static void SetString(string key, string value) { values[key] = value; }
-        public static void DeleteAll() { values.Clear(); }
+        public static void SetInt(string key, int value) { Set(key, value); }
+        public static void SetFloat(string key, float value) { Set(key, value); }
+        public static void SetString(string key, string value) { Set(key, value); }
+        public static void DeleteAll() { Values().Clear(); Save(); }
     }
 
     public static class Debug
