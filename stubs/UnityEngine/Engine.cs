@@ -34,7 +34,8 @@ namespace UnityEngine
 
         static bool Runs(MonoBehaviour b) { return b && b.enabled && b.gameObject.inScene && b.gameObject.activeInHierarchy; }
 
-        /// <summary>Runs one frame: physics, Awake, Start, Update, coroutines, OnGUI, then a pending load.</summary>
+        /// <summary>Runs one frame: physics, Awake, Start, Update, coroutines, OnGUI, then a pending load
+        /// (OnDestroy goes to the awoken behaviours of each destroyed object).</summary>
         public static void Frame()
         {
             frames++;
@@ -110,7 +111,7 @@ namespace UnityEngine
                 if (Runs(b)) Send(b, message, argument);
         }
 
-        static void Send(MonoBehaviour b, string message, params object[] arguments)
+        internal static void Send(MonoBehaviour b, string message, params object[] arguments)
         {
             var key = (b.GetType(), message);
             if (!methods.TryGetValue(key, out MethodInfo m))
@@ -168,7 +169,6 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Kept in memory for the run.</summary>
     /// <summary>Kept in one plain file beside the program, a line per key: key, type, value.</summary>
     public static class PlayerPrefs
     {

@@ -134,6 +134,7 @@ namespace UnityEngine
         internal override void Remove()
         {
             foreach (Transform t in transform.children.ToArray()) t.gameObject.Remove();
+            foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().Where(b => b.awoken).ToArray()) Engine.Send(b, "OnDestroy");
             base.Remove();
             foreach (Component c in components) c.destroyed = true;
             transform.Attach(null);
