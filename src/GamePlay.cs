@@ -177,7 +177,7 @@ public class GamePlay : MonoBehaviour
         updateStatus();
         // The first level shows the tutorial overlay for its first five plays, counted by
         // "UIcheck" in hideTutorial.
-        if (currentlevel == 1 && uicheck <=5)
+        if (currentlevel == 1 && uicheck <5)
         {
             tempObj = new int[] { 5, 9, 10 };
             SetActiveItem(tempObj);
@@ -476,7 +476,7 @@ public class GamePlay : MonoBehaviour
     {
         if (GameStart && lastUi != 1)
         {
-            Players[CarNumber - 1].GetComponent<Rigidbody>().drag = 0.05f;
+            PlayerVehicle.GetComponent<Rigidbody>().drag = 0.05f;
         }
         else
         {
@@ -507,7 +507,7 @@ public class GamePlay : MonoBehaviour
     {
         if (GameStart)
         {
-            Players[CarNumber - 1].GetComponent<Rigidbody>().drag = 0.05f;
+            PlayerVehicle.GetComponent<Rigidbody>().drag = 0.05f;
 
         }
         else
