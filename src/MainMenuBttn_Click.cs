@@ -54,6 +54,12 @@ public class MainMenuBttn_Click : MonoBehaviour {
 			{
 				AudioListener.pause = false;
 			}
+			soudnBttn.overrideSprite = soundBttnTexture[ 0 ];
+		}
+		else
+		{
+			AudioListener.pause = true;
+			soudnBttn.overrideSprite = soundBttnTexture[ 1 ];
 		}
 	}
 
