@@ -34,8 +34,7 @@ namespace UnityEngine
 
         static bool Runs(MonoBehaviour b) { return b && b.enabled && b.gameObject.inScene && b.gameObject.activeInHierarchy; }
 
-        /// <summary>Runs one frame: physics, Awake, Start, Update, coroutines, OnGUI, then a pending load
-        /// (OnDestroy goes to the awoken behaviours of each destroyed object).</summary>
+        /// <summary>Runs one frame: physics, Awake, Start, Update, coroutines, OnGUI, then a pending load.</summary>
         public static void Frame()
         {
             frames++;

@@ -134,6 +134,7 @@ namespace UnityEngine
         internal override void Remove()
         {
             foreach (Transform t in transform.children.ToArray()) t.gameObject.Remove();
+            // As in the engine, OnDestroy goes to the behaviours that were awoken.
             foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().Where(b => b.awoken).ToArray()) Engine.Send(b, "OnDestroy");
             base.Remove();
             foreach (Component c in components) c.destroyed = true;
