@@ -54,7 +54,6 @@ public class GamePlay : MonoBehaviour
     private int lastUi;
     private int totalCoin;
     private int levelscore;
-    private int[] tempObj;
     /// <summary>
     /// Indexed by currentlevel - 1; _RandomNumber rejects spawn-point indices above this level's
     /// entry.
@@ -142,8 +141,7 @@ public class GamePlay : MonoBehaviour
         trollyData = GetComponent<TrollyManagement>();
         loadCar();
         loadGameAssets();
-        tempObj = new int[] { 6 };
-        SetActiveItem(tempObj);
+        SetActiveItem(new int[] { 6 });
         lastUi = 6;
         arrowDistance(0);
         yield return new WaitForSeconds(1);
@@ -179,15 +177,13 @@ public class GamePlay : MonoBehaviour
         // "UIcheck" in hideTutorial.
         if (currentlevel == 1 && uicheck <5)
         {
-            tempObj = new int[] { 5, 9, 10 };
-            SetActiveItem(tempObj);
+            SetActiveItem(new int[] { 5, 9, 10 });
             tutorial();
             lastUi = 3;
         }
         else
         {
-            tempObj = new int[] { 5, 9 };
-            SetActiveItem(tempObj);
+            SetActiveItem(new int[] { 5, 9 });
             lastUi = 9;
         }
         PlayerVehicle.GetComponent<Rigidbody>().isKinematic = false;
@@ -235,8 +231,7 @@ public class GamePlay : MonoBehaviour
     {
         Debug.Log("hideTut");
         PlayerPrefs.SetInt("UIcheck", PlayerPrefs.GetInt("UIcheck") + 1);
-        tempObj = new int[] { 5, 9 };
-        SetActiveItem(tempObj);
+        SetActiveItem(new int[] { 5, 9 });
         lastUi = 9;
     }
 
@@ -402,13 +397,11 @@ public class GamePlay : MonoBehaviour
         RandomAd.AdLoaded = false;
         if (lastUi == 9)
         {
-            tempObj = new int[] { 5, 9 };
-            SetActiveItem(tempObj);
+            SetActiveItem(new int[] { 5, 9 });
         }
         else
         {
-            tempObj = new int[] { lastUi };
-            SetActiveItem(tempObj);
+            SetActiveItem(new int[] { lastUi });
         }
     }
     public void Quit_app()
@@ -437,14 +430,12 @@ public class GamePlay : MonoBehaviour
     {
         if (controlActive && GameStart == true)
         {
-            tempObj = new int[] { 5, 9 };
-            SetActiveItem(tempObj);
+            SetActiveItem(new int[] { 5, 9 });
             lastUi = 5;
         }
         else if (GameStart == true)
         {
-            tempObj = new int[] { 5 };
-            SetActiveItem(tempObj);
+            SetActiveItem(new int[] { 5 });
             lastUi = 5;
         }
         yield return new WaitForSeconds(1);
@@ -487,8 +478,7 @@ public class GamePlay : MonoBehaviour
     public void addlife()
     {
         life += 20;
-        tempObj = new int[] { 5, 9 };
-        SetActiveItem(tempObj);
+        SetActiveItem(new int[] { 5, 9 });
         lastUi = 5;
         updateStatus();
     }
@@ -520,8 +510,7 @@ public class GamePlay : MonoBehaviour
     {
         timer.timeLeft += 40;
         updateStatus();
-        tempObj = new int[] { 5, 9 };
-        SetActiveItem(tempObj);
+        SetActiveItem(new int[] { 5, 9 });
         lastUi = 5;
         Time.timeScale = 1;
     }
@@ -580,8 +569,7 @@ public class GamePlay : MonoBehaviour
         // A time scale of zero freezes physics, the countdowns and WaitForSeconds coroutines until
         // Resume sets it back to 1.
         Time.timeScale = 0;
-        tempObj = new int[] { 3 };
-        SetActiveItem(tempObj);
+        SetActiveItem(new int[] { 3 });
         lastUi = 3;
         Pause_sound.Play();
     }
@@ -589,8 +577,7 @@ public class GamePlay : MonoBehaviour
     public void Resume()
     {
         Time.timeScale = 1;
-        tempObj = new int[] { 5, 9 };
-        SetActiveItem(tempObj);
+        SetActiveItem(new int[] { 5, 9 });
         lastUi = 9;
         Ad.RequestInterstitial();
     }
@@ -668,14 +655,12 @@ public class GamePlay : MonoBehaviour
         // Level 20 shows the final panel 2 instead of the next-level panel 0.
         if (currentlevel == 20)
         {
-            tempObj = new int[] { 2 };
-            SetActiveItem(tempObj);
+            SetActiveItem(new int[] { 2 });
             lastUi = 2;
         }
         else
         {
-            tempObj = new int[] { 0 };
-            SetActiveItem(tempObj);
+            SetActiveItem(new int[] { 0 });
             lastUi = 0;
             level_ui__sound.Play();
         }
@@ -711,9 +696,8 @@ public class GamePlay : MonoBehaviour
             return;
         }
         GameStart = false;
-        tempObj = new int[] { 4 };
         lastUi = 4;
-        SetActiveItem(tempObj);
+        SetActiveItem(new int[] { 4 });
         saveScore(2);
         Ad.ShowInterstitial();
     }
@@ -725,9 +709,8 @@ public class GamePlay : MonoBehaviour
             return;
         }
         GameStart = false;
-        tempObj = new int[] { 1 };
         lastUi = 1;
-        SetActiveItem(tempObj);
+        SetActiveItem(new int[] { 1 });
         saveScore(2);
         Ad.ShowInterstitial();
     }
