@@ -239,8 +239,7 @@ public class GamePlay : MonoBehaviour
     {
         // Each parked spot adds 500 to the session count and to the saved coin total.
         totalCoin += 500;
-        int coin = PlayerPrefs.GetInt("Coin") + 500;
-        PlayerPrefs.SetInt("Coin", coin);
+        PlayerPrefs.SetInt("Coin", PlayerPrefs.GetInt("Coin") + 500);
         updateStatus();
         return;
     }
@@ -632,23 +631,19 @@ public class GamePlay : MonoBehaviour
         {
             if (CarNumber == 1)
             {
-                int val1 = PlayerPrefs.GetInt("Car1Level");
-                PlayerPrefs.SetInt("Car1Level", val1 + 1);
+                PlayerPrefs.SetInt("Car1Level", PlayerPrefs.GetInt("Car1Level") + 1);
             }
             else if (CarNumber == 2)
             {
-                int val1 = PlayerPrefs.GetInt("Car2Level");
-                PlayerPrefs.SetInt("Car2Level", val1 + 1);
+                PlayerPrefs.SetInt("Car2Level", PlayerPrefs.GetInt("Car2Level") + 1);
             }
             else if (CarNumber == 3)
             {
-                int val1 = PlayerPrefs.GetInt("Car3Level");
-                PlayerPrefs.SetInt("Car3Level", val1 + 1);
+                PlayerPrefs.SetInt("Car3Level", PlayerPrefs.GetInt("Car3Level") + 1);
             }
             else
             {
-                int val1 = PlayerPrefs.GetInt("LevelCompleted");
-                PlayerPrefs.SetInt("LevelCompleted", val1 + 1);
+                PlayerPrefs.SetInt("LevelCompleted", PlayerPrefs.GetInt("LevelCompleted") + 1);
             }
 
         }
@@ -730,10 +725,9 @@ public class GamePlay : MonoBehaviour
 
             levelscore = totalParked * 1000;
         }
-        int val = PlayerPrefs.GetInt("TotalScore") + levelscore;
         Text score = GameObject.Find("score_txt").GetComponent<Text>();
         score.text = "Score : " + levelscore;
-        PlayerPrefs.SetInt("TotalScore", val);
+        PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + levelscore);
         // Freezes the car so it cannot move behind the result panel.
         PlayerVehicle.GetComponent<Rigidbody>().drag = 5;
         PlayerVehicle.GetComponent<Rigidbody>().isKinematic = true;
