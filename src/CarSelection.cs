@@ -81,12 +81,9 @@ public class CarSelection : MonoBehaviour {
 	void saveGameData()
 	{
 		// A missing key reads as 0, so a car that was never bought shows as locked.
-		int car1_ = PlayerPrefs.GetInt("car1");
-		int car2_ = PlayerPrefs.GetInt("car2");
-		int car3_ = PlayerPrefs.GetInt("car3");
-		iconOnOff[1] = car1_;
-		iconOnOff[2] = car2_;
-		iconOnOff[3] = car3_;
+		iconOnOff[1] = PlayerPrefs.GetInt("car1");
+		iconOnOff[2] = PlayerPrefs.GetInt("car2");
+		iconOnOff[3] = PlayerPrefs.GetInt("car3");
 		
 	}
 

@@ -188,11 +188,7 @@ public float minSwipeDistX;
 		// int.Parse throws on anything else.
 		string[] nameParts = buttonName.Split('_');
 
-		int levelNumber=0;
-		
-		
-		
-		levelNumber =int.Parse( nameParts[0] );
+		int levelNumber =int.Parse( nameParts[0] );
 
 		PlayerPrefs.SetInt("UINumber", 0);
 		PlayerPrefs.SetInt("CurrentLevel",levelNumber);

@@ -5,7 +5,6 @@ public class instantiate_AI : MonoBehaviour {
 	public GameObject[] prefab;
 	public Transform[] position;
 	private GameObject[] Main_Player;
-    private GameObject ob;
    public  void Start()
     {
         Time.timeScale = 1.0f;
@@ -15,9 +14,7 @@ public class instantiate_AI : MonoBehaviour {
         for (int i = 0; i < prefab.Length; i++)
         {
 
-            ob = Instantiate(prefab[i], position[i].position, position[i].rotation) as GameObject;
-
-            Main_Player[i] = ob;
+            Main_Player[i] = Instantiate(prefab[i], position[i].position, position[i].rotation) as GameObject;
             Main_Player[i].GetComponent<PathFollow>().enabled = true;
 
             Main_Player[i].GetComponent<PathFollow>().path = path[i].transform;
