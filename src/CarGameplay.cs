@@ -15,12 +15,12 @@ public class CarGameplay : MonoBehaviour {
 	{
 		gamestart=false;
 		player_State = (GamePlay)FindObjectOfType(typeof(GamePlay));
-		StartCoroutine (Enemy());
+		StartCoroutine (enableCheckpoints());
 	}
 	
 	void OnTriggerEnter(Collider collider) 
 	{
-		// Checkpoints are ignored for the first second (see Enemy) so triggers touched while
+		// Checkpoints are ignored for the first second (see enableCheckpoints) so triggers touched while
 		// spawning do not become the reset point.
 		if(collider.gameObject.tag == "lastPosition" && gamestart)
 		{
@@ -58,9 +58,9 @@ public class CarGameplay : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Despite its name this only opens the one-second checkpoint delay.
+	/// Opens checkpoints one second after the start.
 	/// </summary>
-	public IEnumerator Enemy()
+	public IEnumerator enableCheckpoints()
 	{
 		yield return new WaitForSeconds(1);
 		gamestart=true;

@@ -19,10 +19,10 @@ public class addforce : MonoBehaviour
 
 		// ForceMode.VelocityChange ignores mass, so each call adds this velocity directly.
 		rb.AddForce (0.5f,0.5f,thrust,ForceMode.VelocityChange);
-		StartCoroutine (valrevio ());
+		StartCoroutine (disableCubeForce ());
 
 	}
-	IEnumerator valrevio()
+	IEnumerator disableCubeForce()
 	{
 		yield return new WaitForSeconds (.5f);
 		GameObject ob = GameObject.Find ("Cube");

@@ -7,13 +7,13 @@ public class stop_bus : MonoBehaviour {
 	void Start () 
 	{
 
-		StartCoroutine (valrevio());
+		StartCoroutine (stopBusAnimator());
 
 		
 
 	}
 	
-	IEnumerator valrevio()
+	IEnumerator stopBusAnimator()
 	{
 		// The bus is looked up once, and its Animator is disabled thirty seconds later.
 		GameObject stop_b = GameObject.FindGameObjectWithTag ("bus");

@@ -12,10 +12,10 @@ public class up_down : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-			StartCoroutine (valrevio ());
+			StartCoroutine (alignPillars ());
 	}
 
-	IEnumerator valrevio()
+	IEnumerator alignPillars()
 	{
 		// Nothing moves until ten seconds after the coroutine starts.
 		yield return new WaitForSeconds (10f);

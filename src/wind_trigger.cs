@@ -17,13 +17,13 @@ public class wind_trigger : MonoBehaviour {
 	/// </summary>
 	void OnTriggerEnter(Collider player)
     {
-        valrevio();
+        addTimeOnce();
         ((AudioSource)transform.GetComponent(typeof(AudioSource))).enabled = true;
         timeP.SetActive(true);
-        StartCoroutine(enemy());
+        StartCoroutine(removePickup());
 
     }
-    IEnumerator enemy()
+    IEnumerator removePickup()
     {
         yield return new WaitForSeconds(1f);
 
@@ -35,7 +35,7 @@ public class wind_trigger : MonoBehaviour {
 
     }
 
-    void valrevio()
+    void addTimeOnce()
     {
         // The first call adds 10 seconds to timer.timeLeft; later calls destroy the object named
         // Power.
