@@ -30,7 +30,7 @@ public class CarSelection : MonoBehaviour {
 	public GameObject storePanel;
 	public Image[]specs;
 	/// <summary>
-	/// Indexed by carNumber (1..3), so index 0 is never read. 1 means unlocked. saveGameData
+	/// Indexed by carNumber (1..3), so index 0 is never read. 1 means unlocked. loadGameData
 	/// overwrites entries 1..3 from PlayerPrefs.
 	/// </summary>
 	int[] iconOnOff = { 0, 1, 1, 1};
@@ -50,7 +50,7 @@ public class CarSelection : MonoBehaviour {
 	public void Start()
 	{
 		totalCoins=PlayerPrefs.GetInt("Coin");//getting total coins
-		saveGameData();
+		loadGameData();
 		TotalCoin.text = totalCoins+"";
 		// Every Start, including one from ResetGame, returns the selection to the first car.
 		carNumber=1;
@@ -78,7 +78,7 @@ public class CarSelection : MonoBehaviour {
 	}
 
 	/*getting car lock status 0 locked and 1 unlocked*/
-	void saveGameData()
+	void loadGameData()
 	{
 		// A missing key reads as 0, so a car that was never bought shows as locked.
 		iconOnOff[1] = PlayerPrefs.GetInt("car1");
@@ -296,7 +296,7 @@ public class CarSelection : MonoBehaviour {
 		}
 		car_.overrideSprite =car[carNumber-1];
 		storePanel.SetActive(false);
-		saveGameData();
+		loadGameData();
 		if(iconOnOff[carNumber] == 1)//if car is unlocked
 		{
 			lockIcon[0].enabled = false;

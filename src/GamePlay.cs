@@ -149,12 +149,12 @@ public class GamePlay : MonoBehaviour
         UI[6].gameObject.transform.GetChild(0).GetComponent<Text>().text = " Get";
         yield return new WaitForSeconds(0.7f);
         UI[6].gameObject.transform.GetChild(0).GetComponent<Text>().text = " Set";
-        MonoBehaviour carControll = PlayerVehicle.GetComponent("CarController") as MonoBehaviour;
-        MonoBehaviour player_controller = PlayerVehicle.GetComponent("CarAudio") as MonoBehaviour;
-        MonoBehaviour player_controller1 = PlayerVehicle.GetComponent("CarUserControl") as MonoBehaviour;
-        carControll.enabled = true;
-        player_controller.enabled = true;
-        player_controller1.enabled = true;
+        MonoBehaviour carController = PlayerVehicle.GetComponent("CarController") as MonoBehaviour;
+        MonoBehaviour carAudio = PlayerVehicle.GetComponent("CarAudio") as MonoBehaviour;
+        MonoBehaviour carUserControl = PlayerVehicle.GetComponent("CarUserControl") as MonoBehaviour;
+        carController.enabled = true;
+        carAudio.enabled = true;
+        carUserControl.enabled = true;
         transform.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("VolumeLevel");
         transform.GetComponent<AudioSource>().enabled = true;
         yield return new WaitForSeconds(1.2f);
@@ -203,16 +203,16 @@ public class GamePlay : MonoBehaviour
     {
         // "Controller" chooses which tutorial panel is shown: 0 shows tut[1], 1 shows tut[0], any
         // other value shows tut[2].
-        int uicheck = PlayerPrefs.GetInt("Controller");
+        int controller = PlayerPrefs.GetInt("Controller");
         if (currentlevel > 1)
             return;
-        if (uicheck == 0)
+        if (controller == 0)
         {
             tut[1].SetActive(true);
             tut[0].SetActive(false);
             tut[2].SetActive(false);
         }
-        else if (uicheck == 1)
+        else if (controller == 1)
         {
             tut[1].SetActive(false);
             tut[0].SetActive(true);

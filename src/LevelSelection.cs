@@ -21,12 +21,12 @@ public float minSwipeDistX;
 
 	private Vector2 startPos;
 
-	int player_name;
+	int carNumber;
 	
 	void Start () 
 	{
 		LevelNumber=0;
-		player_name= PlayerPrefs.GetInt("car");
+		carNumber= PlayerPrefs.GetInt("car");
 		int colorNumber =0;
 		// The loop starts at 1, so the first level button is never disabled.
 		for(int i=1;i<btnContainer.transform.childCount;i++)
@@ -34,7 +34,7 @@ public float minSwipeDistX;
 			btnContainer.gameObject.transform.GetChild(i).GetComponent<Button>().interactable = false;
 		}
 		
-		if(player_name== 1)
+		if(carNumber== 1)
 		{
 			// The bound is inclusive: a saved Car1Level of N unlocks buttons 0..N. N must stay
 			// below the child count.
@@ -71,7 +71,7 @@ public float minSwipeDistX;
 			
 		}
 		
-		else if(player_name == 2)
+		else if(carNumber == 2)
 		{
 			
 			
@@ -83,7 +83,7 @@ public float minSwipeDistX;
 			
 			
 		}
-		else if(player_name == 3)
+		else if(carNumber == 3)
 		{
 			
 			
