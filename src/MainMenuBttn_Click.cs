@@ -96,7 +96,7 @@ public class MainMenuBttn_Click : MonoBehaviour {
 	void Update () 
 	{
 		/*reverts on pressing back key*/
-		if(Input.GetKeyDown(KeyCode.Escape) && Input.GetKeyDown(KeyCode.Escape)) 
+		if(Input.GetKeyDown(KeyCode.Escape)) 
 		{ 
 			Debug.Log(PlayerPrefs.GetInt("UINumber"));
 			flyingCamera.currentMount = flyingCamera.alltarget[3];
