@@ -25,7 +25,6 @@ public class addforce : MonoBehaviour
 	IEnumerator disableCubeForce()
 	{
 		yield return new WaitForSeconds (.5f);
-		GameObject ob = GameObject.Find ("Cube");
-		ob.GetComponent<addforce> ().enabled = false;
+		GameObject.Find ("Cube").GetComponent<addforce> ().enabled = false;
 	}
 }

@@ -46,8 +46,7 @@ public class wind_trigger : MonoBehaviour {
         }
         else
         {
-            GameObject swr = GameObject.Find("Power");
-            Destroy(swr);
+            Destroy(GameObject.Find("Power"));
         }
        
     }
