@@ -371,7 +371,7 @@ public class GamePlay : MonoBehaviour
         float time = (trollyData.levelTimer[CarNumber - 1, trollyData.levelToLoad[currentlevel - 1] - 1] + trollyData.extraTime[CarNumber - 1, trollyData.levelToLoad[currentlevel - 1] - 1])+40;
         if(timeType==TimeType.timeDecrease)
         {
-            timer.timeLeft = (int)time; //time level time plus extra
+            timer.timeLeft = time; //time level time plus extra
         }else
         {
             // In count-up mode the timer starts at zero.
